@@ -47,7 +47,7 @@ public class LocalizeNGUI : MonoBehaviour {
 		if ( string.IsNullOrEmpty(thisTextString) )thisTextString = "Missing String";
 
         if (uilabel != null) { 
-         
+            uilabel.text = thisTextString;
         }
         else if (uisprite != null)
         {

@@ -14,12 +14,11 @@ public class PageSwipe : MonoBehaviour {
 	
 		
 	/// <summary>
-	/// Pages move with zero-duration tweens and the speed is restored afterwards. Each call steps
-	/// back only one page.
+	/// Pages move with zero-duration tweens and the speed is restored afterwards.
 	/// </summary>
 	public void resetPages()
 	{
-		if(currentPage != 0) 
+		while(currentPage != 0) 
 		{
 			float tempPageSpeed = pageSwipeSpeed;
 			pageSwipeSpeed = 0.0f;
