@@ -27,7 +27,7 @@ public static class Program {
 	}
 
 	/// <summary>
-	/// Destroys the previous objects, builds the scene, sends Awake then Start to every object,
+	/// Destroys the previous objects, builds the scene, sends Awake, OnEnable then Start to every object,
 	/// and lets the language control collect its labels and buttons as the game's menu does.
 	/// </summary>
 	public static void BuildScene() {
@@ -120,6 +120,7 @@ public static class Program {
 		heading.AddComponent<LocalizeNGUI>();
 
 		SendToAll("Awake");
+		SendToAll("OnEnable");
 		SendToAll("Start");
 		LanguageControl.i.getLocalizedTextArray();
 		LanguageControl.i.notifyLanguageChange();

@@ -47,6 +47,7 @@ public class AdControl : MonoBehaviour {
 	public void showBanner(){
 
 	 if(adEnabled){
+		if(bannerView != null) bannerView.Destroy();
 		bannerView = new BannerView(bannerID, AdSize.Banner, AdPosition.Top);
 		// Create an empty ad request.
 		AdRequest request = new AdRequest.Builder()

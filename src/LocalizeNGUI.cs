@@ -21,7 +21,7 @@ public class LocalizeNGUI : MonoBehaviour {
 	
 	void OnEnable ()
 	{
-		if (mLanguage != loc.language)
+		if (loc != null && mLanguage != loc.language)
 			Localize();
 	}
 	

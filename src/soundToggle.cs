@@ -11,8 +11,8 @@ public class soundToggle : MonoBehaviour
 	//turns off sound
 	public void turnOff()
 	{
-		// Only acts on a state change, so repeat presses do nothing.
-		if(soundObject.audio.mute == false)
+		// Only acts while the on icon shows, so repeat presses do nothing.
+		if(gameObject.GetComponent<UISprite>().enabled)
 		{
 			gameObject.GetComponent<UISprite>().enabled = false;
 			offSprite.GetComponent<UISprite>().enabled = true;
@@ -36,8 +36,7 @@ public class soundToggle : MonoBehaviour
 	//check if mute prior to playing
 	void Start () 
 	{
-		// Reapply saved mute; if the source is already muted, turnOff skips and icons stay
-		// unchanged.
+		// Reapply saved mute, swapping the icons even if the source is already muted.
 		if(saveDataTracker.mute)
 		{
 			turnOff();

@@ -138,6 +138,7 @@ public class GameTests {
 		GameObject missing = new GameObject("Missing");
 		missing.AddComponent<UILabel>().text = "no.such.key";
 		missing.AddComponent<LocalizeNGUI>();
+		missing.SendMessage("OnEnable");
 		missing.SendMessage("Start");
 		Assert.Equal("Missing String", missing.GetComponent<UILabel>().text);
 	}
@@ -181,6 +182,15 @@ public class GameTests {
 		toggle = Object.FindObjectOfType<soundToggle>();
 		Assert.True(toggle.soundObject.audio.mute);
 		Assert.True(toggle.offSprite.GetComponent<UISprite>().enabled);
+
+		// The next scene's toggle starts with its on icon while the music source is still muted.
+		toggle.GetComponent<UISprite>().enabled = true;
+		toggle.offSprite.GetComponent<UISprite>().enabled = false;
+		toggle.gameObject.SendMessage("Start");
+		Assert.True(toggle.offSprite.GetComponent<UISprite>().enabled);
+		Assert.False(toggle.GetComponent<UISprite>().enabled);
+		Output("unmute");
+		Assert.False(toggle.soundObject.audio.mute);
 	}
 
 	[Fact]
