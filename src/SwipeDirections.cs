@@ -101,7 +101,7 @@ public class SwipeDirections : MonoBehaviour {
 		            //save ended touch 2d point
 		            secondPressPos = new Vector2(touch.position.x,touch.position.y);
 		            //create vector from the two points
-		            currentSwipe = new Vector3(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+		            currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
 						
 					if(secondPressPos != firstPressPos)
 					{

@@ -146,11 +146,7 @@ namespace UnityEngine
 		}
 	}
 
-	public record struct Vector2(float x, float y) {
-		public static implicit operator Vector2(Vector3 v) {
-			return new Vector2(v.x, v.y);
-		}
-	}
+	public record struct Vector2(float x, float y);
 
 	public record struct Vector3(float x, float y, float z = 0f);
 
