@@ -32,14 +32,14 @@ public class PageSwipe : MonoBehaviour {
 	{
 		TweenWidth.Begin(g.GetComponent<UIWidget>(),pageSwipeSpeed,size);
 		TweenHeight.Begin(g.GetComponent<UIWidget>(),pageSwipeSpeed,size);
-		TweenAlpha.Begin(g.gameObject, pageSwipeSpeed, 1.0f);
+		TweenAlpha.Begin(g, pageSwipeSpeed, 1.0f);
 	}
 	
 	void shrinkBlip(GameObject g, int size)
 	{
 		TweenWidth.Begin(g.GetComponent<UIWidget>(),pageSwipeSpeed,size);
 		TweenHeight.Begin(g.GetComponent<UIWidget>(),pageSwipeSpeed,size);
-		TweenAlpha.Begin(g.gameObject, pageSwipeSpeed, 0.5f);
+		TweenAlpha.Begin(g, pageSwipeSpeed, 0.5f);
 	}
 	
 	

@@ -66,8 +66,6 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
 		public void SetActive(bool value) {
